@@ -5,6 +5,9 @@ using System.Linq;
 
 namespace UnityEngine
 {
+    /// <summary>
+    /// How a body moves: Static bodies stay put.
+    /// </summary>
     public enum RigidbodyType2D
     {
         Dynamic,

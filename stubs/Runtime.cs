@@ -99,6 +99,9 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>
+    /// The keys and mouse buttons that the scripts read.
+    /// </summary>
     public enum KeyCode
     {
         None,

@@ -12,6 +12,9 @@ namespace UnityEngine.SceneManagement
         public string name { get; internal set; }
     }
 
+    /// <summary>
+    /// How a scene was loaded.
+    /// </summary>
     public enum LoadSceneMode
     {
         Single,

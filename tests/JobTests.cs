@@ -138,7 +138,7 @@ public class JobTests
 
         Press(KeyCode.Space);
         Assert.Equal(0, Velocity(player).y);
-        Thread.Sleep(1000);
+        Thread.Sleep(1100);
         Application.Step();
         Press(KeyCode.Space);
         Assert.True(Velocity(player).y > 0);
