@@ -16,7 +16,7 @@ public class Bullet : MonoBehaviour
         // Z is zeroed before normalising, so the full speed stays in the 2D plane.
         Vector3 direction = Vector3.Scale(Camera.main.ScreenToWorldPoint(Input.mousePosition)
         - transform.position, new Vector3(1, 1, 0)).normalized;
-        rb.velocity = (float)speed * direction;
+        rb.velocity = speed * direction;
     }
 
     private void OnCollisionEnter2D(Collision2D collision)
